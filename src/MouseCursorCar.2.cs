@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class MouseCursorCar : MonoBehaviour
+public partial class MouseCursorCar : MonoBehaviour
 {
     public Texture2D cursorDefault, cursorNote, cursorBag;
     public GameObject guy;

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Plays named effects. Most restart their clip on every call; Bag and Grease are left alone while
-/// already playing.
+/// Plays named effects. Most restart their clip on every call; Bag, Grease and Honk are left alone
+/// while already playing.
 /// </summary>
 public class SoundScript : MonoBehaviour {
 
@@ -60,6 +60,7 @@ public class SoundScript : MonoBehaviour {
                 break;
             case "Honk":
                 if (!Honk.isPlaying) {
+                    Honk.Play();
                 }
                 break;
             case "LiftOff":
