@@ -30,7 +30,7 @@ namespace UnityEngine {
     public class Material {
         public readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 
-        public Color color { get => colors["_Color"]; set => colors["_Color"] = value; }
+        public Color color { set => colors["_Color"] = value; }
 
         public void SetColor(string name, Color value) {
             colors[name] = value;

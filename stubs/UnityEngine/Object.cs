@@ -80,8 +80,8 @@ namespace UnityEngine {
 
     // Positions only, no rotation: a child keeps its offset from its parent, so it moves with it.
     public class Transform : Component {
-        public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
+        private Vector3 localPosition;
         private Transform parentTransform;
 
         public Transform parent {

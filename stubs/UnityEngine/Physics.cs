@@ -24,8 +24,8 @@ namespace UnityEngine {
         public GameObject gameObject;
     }
 
+    // Its mass is 1.
     public class Rigidbody : Component {
-        public float mass = 1f;
         public float drag;
         public bool isKinematic;
         public Vector3 velocity;
@@ -39,7 +39,7 @@ namespace UnityEngine {
 
         internal void Step() {
             if (!isKinematic) {
-                velocity = velocity + force * (Time.deltaTime / mass);
+                velocity = velocity + force * Time.deltaTime;
                 velocity = velocity * Math.Max(0f, 1f - drag * Time.deltaTime);
                 position = position + velocity * Time.deltaTime;
             }
