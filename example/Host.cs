@@ -74,6 +74,8 @@ public static class Host {
             s += $" audio {(audio.isPlaying ? "playing" : "still")} volume {audio.volume:F2} pitch {audio.pitch:F2}";
         if (o.GetComponent<Renderer>() is Renderer paint)
             s += " colour " + string.Join(" ", paint.material.colors.Select(c => c.Key + "=" + c.Value));
+        if (o.GetComponent<CanvasScaler>() is CanvasScaler scaler)
+            s += " scale " + scaler.scaleFactor;
         if (o.GetComponent<Rigidbody>() is Rigidbody body)
             s += " velocity " + body.velocity;
         return s;
