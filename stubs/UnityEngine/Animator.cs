@@ -38,9 +38,11 @@ namespace UnityEngine {
                 due.Add((Engine.frame + (int)Math.Round(e.delay / Time.deltaTime), e.message, e.arg ?? value));
         }
 
-        // Runs only while the object is active, so events wait for it.
+        // Events fire only while the object is active; they wait while it is hidden.
         internal void Tick() {
             foreach (var e in due.Where(e => e.frame <= Engine.frame).ToList()) {
+                if (!gameObject.activeInHierarchy)
+                    return;
                 due.Remove(e);
                 gameObject.SendMessage(e.message, e.arg);
             }
