@@ -100,10 +100,7 @@ public class FloorTests : Game {
         Vector3 spot = car.transform.position;
         float Shake(int frames) {
             float most = 0;
-            Until(() => {
-                most = Math.Max(most, (car.transform.position - spot).sqrMagnitude);
-                return false;
-            }, frames);
+            Watch(frames, () => most = Math.Max(most, (car.transform.position - spot).sqrMagnitude));
             return most;
         }
         Assert.Equal(0f, Shake(245));

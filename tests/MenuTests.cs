@@ -52,10 +52,7 @@ public class MenuTests : Game {
     public void MenuCarShakesAtAngerTenAndNowAndThenHonks() {
         Transform car = GameObject.Find("MenuCar").GetComponent<Transform>();
         float most = 0;
-        string heard = Until(() => {
-            most = Math.Max(most, Math.Abs(car.position.x));
-            return false;
-        }, 3000);
+        string heard = Watch(3000, () => most = Math.Max(most, Math.Abs(car.position.x)));
         Assert.InRange(most, 0.5f, 1f);
         Assert.Contains("sound MenuCar", heard);
     }

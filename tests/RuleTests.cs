@@ -60,10 +60,7 @@ public class RuleTests : Game {
         ToFloor();
         Transform bubble = Yelling().transform.Find("BubbleSheet");
         var sizes = new List<float>();
-        Until(() => {
-            sizes.Add(bubble.localScale.x);
-            return false;
-        }, 600);
+        Watch(600, () => sizes.Add(bubble.localScale.x));
         Assert.InRange(sizes.Max(), 1.25f, 1.252f);
         Assert.InRange(sizes.Min(), 0.998f, 1f);
         Assert.True(sizes[^1] > sizes.Min() + 0.05f);
