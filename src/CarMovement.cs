@@ -54,9 +54,9 @@ public class CarMovement : MonoBehaviour {
 
     void FixedUpdate() {
         if (carState > 0) {
-            // Parks at mirrored x 3; Jitterbug is re-centred here so shaking stays on the parking
+            // Parks at mirrored x prkPos; Jitterbug is re-centred here so shaking stays on the parking
             // spot.
-            if (GetComponent<Transform>().position.x * flipper <= 3f) {
+            if (GetComponent<Transform>().position.x * flipper <= prkPos) {
                 carState = 0;
                 GetComponent<Rigidbody>().velocity = Vector3.zero;
                 GetComponent<Rigidbody>().isKinematic = true;
@@ -65,8 +65,8 @@ public class CarMovement : MonoBehaviour {
             }
         }
         else if (carState < 0) {
-            // Past mirrored x 7 the car stops and rejoins the spawn pool through WantToPark.
-            if (GetComponent<Transform>().position.x * flipper >= 7f && carState < 0) {
+            // Past mirrored x strtPos the car stops and rejoins the spawn pool through WantToPark.
+            if (GetComponent<Transform>().position.x * flipper >= strtPos && carState < 0) {
                 carState = 0;
                 GetComponent<Rigidbody>().velocity = Vector3.zero;
                 GetComponent<Rigidbody>().isKinematic = true;

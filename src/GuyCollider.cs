@@ -75,6 +75,7 @@ public class GuyCollider : MonoBehaviour {
     }
 
     void OnCollisionExit(Collision collisionInfo) {
+        if (touchy == collisionInfo.gameObject)
             touchy = null;
     }
 
@@ -112,7 +113,8 @@ public class GuyCollider : MonoBehaviour {
     }
 
     void OnTriggerExit(Collider collisionInfo) {
-        touchy = null;
+        if (touchy == collisionInfo.gameObject)
+            touchy = null;
     }
 
     // Update is called once per frame

@@ -72,8 +72,14 @@ public class ParkedFeedMe : MonoBehaviour {
 
     public int Apologize()
     {
-        // Hands back order 0 and leaves every flag unchanged.
-        return 0;
+        canApologize = false;
+        canEat = true;
+        GetComponent<MouseCursorCar>().UpdateState();
+        bubble.GetComponent<BubbleTalk>().ShutUp();
+        // Hands the rejected bag's number back and clears it here.
+        int ret = guysOrder;
+        guysOrder = 0;
+        return ret;
     }
 
     public void Failure()
