@@ -11,7 +11,7 @@ public class BubbleBounce : MonoBehaviour {
     /// <summary>
     /// Only x and y move, so growth shifts the bubble diagonally while it scales.
     /// </summary>
-    private Vector3 iio = new Vector3(1.0f, 1.0f, 0f);
+    private Vector3 diagonal = new Vector3(1.0f, 1.0f, 0f);
     private Vector3 parenDist;
     private float growth;
 
@@ -40,7 +40,7 @@ public class BubbleBounce : MonoBehaviour {
     void Update() {
         tf.localScale = tf.localScale + (Vector3.one * growth);
 
-        tf.position = tf.position + (iio * growth * posOffset);
+        tf.position = tf.position + (diagonal * growth * posOffset);
 
         // Reverses below scale 1 and above bigLimit; at 0.001 per frame, going from 1.0 to 1.25
         // takes 250 frames.

@@ -38,10 +38,10 @@ public class ClickingActor : MonoBehaviour {
             Ray mousePosRay = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             // The raycast skips layer 8, so clicks pass through anything on it.
-            int layermask2 = 1 << 8;
-            layermask2 = ~layermask2;
+            int layerMask = 1 << 8;
+            layerMask = ~layerMask;
 
-            if (Physics.Raycast(mousePosRay, out hit, Mathf.Infinity, layermask2)) {
+            if (Physics.Raycast(mousePosRay, out hit, Mathf.Infinity, layerMask)) {
 
                 // The roll sound plays only when starting from rest, not on every redirect.
                 if (!onTheMove) {

@@ -19,8 +19,8 @@ public class Jitterbug : MonoBehaviour {
 
     }
 
-    public void SetStart(Vector3 it) {
-        strtPos = it;
+    public void SetStart(Vector3 position) {
+        strtPos = position;
     }
 
     /// <summary>

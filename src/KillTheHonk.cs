@@ -8,8 +8,8 @@ public class KillTheHonk : MonoBehaviour {
 	/// Disables each car's AudioSource rather than stopping it, so later Play calls stay silent.
 	/// </summary>
 	public void Stop () {
-		foreach (GameObject timmy in cars) {
-			timmy.GetComponent<AudioSource>().enabled = false;
+		foreach (GameObject car in cars) {
+			car.GetComponent<AudioSource>().enabled = false;
 		}
 	}
 }

@@ -19,11 +19,11 @@ public class SoundScript : MonoBehaviour {
     public AudioSource Sizzle;
 
     /// <summary>
-    /// thing must match a case name exactly, letter case included.
+    /// sound must match a case name exactly, letter case included.
     /// </summary>
-    public void Play(string thing)
+    public void Play(string sound)
     {
-        switch (thing) {
+        switch (sound) {
             case "Bag":
                 if (!Bag.isPlaying) {
                     Bag.Play();
