@@ -12,19 +12,19 @@ public class ClickingActor : MonoBehaviour {
     public GameObject audioMan;
     public Transform targetObj;
 
-    private GameObject marker;
+    private GameObject marked;
     private Vector3 target;
     private bool onTheMove;
     private float camStartX;
     private float camStartZ;
 
     public GameObject markedObj() {
-        return marker;
+        return marked;
     }
 
     // Use this for initialization
     void Start() {
-        marker = null;
+        marked = null;
         // The camera keeps this starting offset from the smoothed target.
         camStartX = cam.position.x - rb.position.x;
         camStartZ = cam.position.z - rb.position.z;
@@ -55,22 +55,22 @@ public class ClickingActor : MonoBehaviour {
                 if (hit.collider.tag == "floor") {
                     target = hit.point;
                     targetObj.position = target + Vector3.up * 0.225f;
-                    if (marker != null && marker.tag == "car")
-                        marker.GetComponent<SelectCar>().DeSelect();
-                    marker = null;
+                    if (marked != null && marked.tag == "car")
+                        marked.GetComponent<SelectCar>().DeSelect();
+                    marked = null;
                 }
                 else {
                     // The highlight changes only when a different object is clicked; clicking the
                     // same one again keeps it.
-                    if (marker != hit.collider.gameObject) {
+                    if (marked != hit.collider.gameObject) {
                         if (hit.collider.tag == "car") {
                             hit.collider.gameObject.GetComponent<SelectCar>().Select();
                         }
-                        if (marker != null && marker.tag == "car") {
-                            marker.GetComponent<SelectCar>().DeSelect();
+                        if (marked != null && marked.tag == "car") {
+                            marked.GetComponent<SelectCar>().DeSelect();
                         }
                     }
-                    marker = hit.collider.gameObject;
+                    marked = hit.collider.gameObject;
                     // If the player already touches the clicked car, the action runs now, because
                     // no new collision will fire.
                     if (hit.collider.tag == "car" && GetComponent<GuyCollider>().isTouching(hit.collider.gameObject)) {

@@ -119,8 +119,8 @@ public class Clock : MonoBehaviour {
         return index;
     }
 
-    public void RemoveMe(int me) {
-        carClocks[me] = null;
+    public void RemoveMe(int slot) {
+        carClocks[slot] = null;
     }
 
     // Update is called once per frame

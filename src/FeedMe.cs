@@ -96,11 +96,11 @@ public class FeedMe : MonoBehaviour {
         carClock = clockHolder.GetComponent<Clock>().AddMe(gameObject);
     }
 
-    public void FeedCar(int trash) {
+    public void FeedCar(int bagNum) {
         canEat = false;
         canApologize = false;
         checkingMeal = true;
-        guysOrder = trash;
+        guysOrder = bagNum;
         GetComponent<MouseCursorCar>().UpdateState();
         // Anger pauses while the meal is being checked.
         clockHolder.GetComponent<Clock>().RemoveMe(carClock);

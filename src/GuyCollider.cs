@@ -12,11 +12,11 @@ public class GuyCollider : MonoBehaviour {
     private int lHand;
     private int rHand;
     private int currOrder;
-    private GameObject touchy;
+    private GameObject touched;
 
     // Use this for initialization
     void Start() {
-        touchy = null;
+        touched = null;
         lHand = 0;
         rHand = 0;
         currOrder = 0;
@@ -34,8 +34,8 @@ public class GuyCollider : MonoBehaviour {
         return currOrder;
     }
 
-    public bool isTouching(GameObject marker) {
-        return touchy == marker;
+    public bool isTouching(GameObject other) {
+        return touched == other;
     }
 
     public void UpdateCollision(GameObject inQuestion) {
@@ -66,7 +66,7 @@ public class GuyCollider : MonoBehaviour {
 
             // Contact is recorded only for the clicked object, so isTouching can replay the action
             // after a later click or state change.
-            touchy = inQuestion;
+            touched = inQuestion;
         }
     }
 
@@ -75,8 +75,8 @@ public class GuyCollider : MonoBehaviour {
     }
 
     void OnCollisionExit(Collision collisionInfo) {
-        if (touchy == collisionInfo.gameObject)
-            touchy = null;
+        if (touched == collisionInfo.gameObject)
+            touched = null;
     }
 
     public void UpdateTriggerEnter(GameObject inQuestion) {
@@ -105,16 +105,16 @@ public class GuyCollider : MonoBehaviour {
                 currOrder = 0;
             }
         }
-        touchy = inQuestion;
+        touched = inQuestion;
     }
 
-    void OnTriggerEnter(Collider collisionInfo) {
-        UpdateTriggerEnter(collisionInfo.gameObject);
+    void OnTriggerEnter(Collider other) {
+        UpdateTriggerEnter(other.gameObject);
     }
 
-    void OnTriggerExit(Collider collisionInfo) {
-        if (touchy == collisionInfo.gameObject)
-            touchy = null;
+    void OnTriggerExit(Collider other) {
+        if (touched == other.gameObject)
+            touched = null;
     }
 
     // Update is called once per frame

@@ -89,12 +89,12 @@ public class ParkedFeedMe : MonoBehaviour {
         GetComponent<MouseCursorCar>().UpdateState();
     }
 
-    public void FeedCar(int trash)
+    public void FeedCar(int bagNum)
     {
         canEat = false;
         canApologize = false;
         checkingMeal = true;
-        guysOrder = trash;
+        guysOrder = bagNum;
         GetComponent<MouseCursorCar>().UpdateState();
     }
 
