@@ -29,13 +29,13 @@ public abstract class Game {
             Host.Run("wait 1");
     });
 
-    // Buttons are pressed once the fade-in is over, as a player could.
     // Runs this many frames, calling each after every one.
     protected string Watch(int frames, Action each) => Until(() => {
         each();
         return false;
     }, frames);
 
+    // Buttons are pressed once the fade-in is over, as a player could.
     protected string ToFloor() => Run("wait 60", "press Play", "wait 60");
 
     protected static GameObject Car(Func<FeedMe, bool> state) {
